@@ -234,9 +234,8 @@ namespace CalvaVo
                 && (nCount == m_SendTask.nRevLen))
             {
                 //确认返回的数据长度是否接受任务定义长度
-                object s = this.axMSComm1.Input;
                 StringBuilder strsend = new StringBuilder();
-                byte[] bCommBuf = (byte[])s;
+                byte[] bCommBuf = (byte[])this.axMSComm1.Input;
 
                 for (int i = 0; i < nCount; i++)
                 {
@@ -324,29 +323,29 @@ namespace CalvaVo
 
         private void OnRegisterRead(byte[] pV)
         {
-            int pBuf = 3;
+            int nDataStart = 3;
             // Register data is big-endian and BitConverter here reads little-endian. Example: 0x12
             // 0x34 becomes 0x1234 = 4660.
-            byte[] temp = { pV[pBuf + 1], pV[pBuf] };
+            byte[] temp = { pV[nDataStart + 1], pV[nDataStart] };
             ushort Value = BitConverter.ToUInt16(temp, 0);
             textBox_RegShow.Text = Value.ToString();
         }
 
         private void OnIntegerRead(byte[] pV)
         {
-            int pBuf = 3;
+            int nDataStart = 3;
             // Bytes are swapped within each register but register order is kept, so the first
             // register is the low half. Example: 12 34 56 78 gives 0x56781234.
-            byte[] temp = { pV[pBuf + 1], pV[pBuf], pV[pBuf + 3], pV[pBuf + 2] };
+            byte[] temp = { pV[nDataStart + 1], pV[nDataStart], pV[nDataStart + 3], pV[nDataStart + 2] };
             int Value = BitConverter.ToInt32(temp, 0);
             textBox_IntegerShow.Text = Value.ToString();
         }
 
         private void OnFloatRead(byte[] pV)
         {
-            int pBuf = 3;
+            int nDataStart = 3;
             // Same word layout as OnIntegerRead, read as an IEEE 754 single.
-            byte[] temp = { pV[pBuf + 1], pV[pBuf], pV[pBuf + 3], pV[pBuf + 2] };
+            byte[] temp = { pV[nDataStart + 1], pV[nDataStart], pV[nDataStart + 3], pV[nDataStart + 2] };
             float Value = BitConverter.ToSingle(temp, 0);
             textBox_FloatShow.Text = Value.ToString();
         }
