@@ -13,16 +13,15 @@ namespace CalvaVo
         /// </summary>
         public static UInt16 GetCrc16UInt(byte[] data, int nLen)
         {
-            int ilen = nLen;//数据长度
             int i = 0;
             int j = 0;
             UInt16 crc16val = 0xFFFF;
             UInt16 po = 0xA001;
             UInt16 ch = 0;
-            for (i = 0; i < ilen; i++)
+            for (i = 0; i < nLen; i++)
             {
-                ch = Convert.ToUInt16(data[i]);
-                crc16val = (UInt16)(crc16val ^ (UInt16)ch);
+                ch = data[i];
+                crc16val = (UInt16)(crc16val ^ ch);
                 for (j = 0; j < 8; j++)
                 {
                     // %2 tests the low bit and /2 shifts right by one.
@@ -52,17 +51,17 @@ namespace CalvaVo
             UInt32 ch = 0;
             for (i = 0; i < ilen; i++)
             {
-                ch = Convert.ToUInt16(data[i]);
-                crc16val = (UInt32)(crc16val ^ (UInt32)ch);
+                ch = data[i];
+                crc16val = crc16val ^ ch;
                 for (j = 0; j < 8; j++)
                 {
                     if ((crc16val % 2) == 1)
                     {
-                        crc16val = (UInt32)(crc16val / 2);
-                        crc16val = (UInt32)(crc16val ^ po);
+                        crc16val = crc16val / 2;
+                        crc16val = crc16val ^ po;
                     }
                     else
-                        crc16val = (UInt32)(crc16val / 2);
+                        crc16val = crc16val / 2;
                 }
             }
             return crc16val;
